@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Windows.Forms;
 using System.IO.Ports;
 using System.Text;
@@ -257,7 +257,17 @@ namespace BT3562PCapp
             Gbx_range.Enabled = false;
 
             //エクセルがインストールされていなかったらエクセルの出力の部分を無効化する
-            if (Type.GetTypeFromProgID("Excel.Application") == null)
+            Type excel_type;
+            try
+            {
+                excel_type = Type.GetTypeFromProgID("Excel.Application");
+            }
+            catch (NotImplementedException)
+            {
+                // Mono throws instead of returning null: Excel.Application is not registered.
+                excel_type = null;
+            }
+            if (excel_type == null)
             {
                 // Runs after Load_setting, so it overrides a saved Excel choice when
                 // Excel.Application is not registered.
