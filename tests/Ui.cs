@@ -25,7 +25,9 @@ namespace BT3562PCapp.Tests
 
         public Ui()
         {
-            Properties.Settings.Default.Reset();
+            // Mono's Settings.Reset() keeps the values, so the defaults are put back one by one.
+            foreach (System.Configuration.SettingsProperty p in Properties.Settings.Default.Properties)
+                Properties.Settings.Default[p.Name] = Convert.ChangeType(p.DefaultValue, p.PropertyType);
             Form = new Form_Main();
             Form.Show();
             timer.Tick += Tick;
@@ -80,10 +82,28 @@ namespace BT3562PCapp.Tests
             return true;
         }
 
+        /// <summary>Starts an instrument stand-in on a free port and connects to it over LAN.</summary>
+        public Instrument.Instrument ConnectLan(Instrument.Instrument inst = null)
+        {
+            Instrument = inst ?? new Instrument.Instrument();
+            int port = Instrument.Listen(0);
+            Check("Rbtn_LAN");
+            Get<TextBox>("Tbx_LANipaddress").Text = "127.0.0.1";
+            Get<TextBox>("Tbx_LANport").Text = port.ToString();
+            Click("Btn_Connect");
+            return Instrument;
+        }
+
+        public Instrument.Instrument Instrument;
+
         public void Dispose()
         {
             timer.Stop();
+            OnTick = null;
+            if (Get<Button>("Btn_stop").Enabled) Click("Btn_stop");
+            Form.Close();
             Form.Dispose();
+            Instrument?.Stop();
         }
     }
 
