@@ -31,7 +31,7 @@ namespace BT3562PCapp.Tests
         }
 
         [Fact]
-        public void Monitor_shows_units_and_over_range_until_stopped()
+        public void Monitor_shows_units_and_over_range_and_holds_the_window_until_stopped()
         {
             using (var ui = new Ui())
             {
@@ -54,11 +54,18 @@ namespace BT3562PCapp.Tests
                     else if (i == steps.Length || sw.ElapsedMilliseconds > 10000)
                     {
                         ui.OnTick = null;
-                        ui.Click("Btn_monitor");
+                        // Posted, so that the timer can answer the message box that closing shows.
+                        ui.Form.BeginInvoke(new Action(() =>
+                        {
+                            ui.Form.Close();
+                            ui.Click("Btn_monitor");
+                        }));
                     }
                 };
                 ui.Click("Btn_monitor");
                 Assert.Equal(steps.Length, i);
+                Assert.Equal(new[] { Properties.Resources.Monitor_exit1 + "\r\n" + Properties.Resources.Monitor_exit2 }, ui.Messages);
+                Assert.True(ui.Form.Visible);
                 Assert.Equal(Properties.Resources.Monitor_meas, ui.Text("Btn_monitor"));
                 Assert.True(ui.Get<Button>("Btn_start").Enabled);
                 Assert.True(ui.Get<Button>("Btn_Disconnect").Enabled);

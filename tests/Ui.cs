@@ -13,7 +13,7 @@ namespace BT3562PCapp.Tests
     /// Drives Form_Main as a user does: the window is created as Program creates it and shown,
     /// controls are pressed, and every message box is answered and its text kept.
     /// </summary>
-    public sealed class Ui : IDisposable
+    sealed class Ui : IDisposable
     {
         public readonly Form_Main Form;
         public readonly List<string> Messages = new List<string>();
@@ -23,11 +23,13 @@ namespace BT3562PCapp.Tests
         public Action OnTick;
         readonly Timer timer = new Timer { Interval = 50 };
 
-        public Ui()
+        /// <param name="settings">Runs on the default settings before the window is created.</param>
+        public Ui(Action<Properties.Settings> settings = null)
         {
             // Mono's Settings.Reset() keeps the values, so the defaults are put back one by one.
             foreach (System.Configuration.SettingsProperty p in Properties.Settings.Default.Properties)
                 Properties.Settings.Default[p.Name] = Convert.ChangeType(p.DefaultValue, p.PropertyType);
+            settings?.Invoke(Properties.Settings.Default);
             Form = new Form_Main();
             Form.Show();
             timer.Tick += Tick;
