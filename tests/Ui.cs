@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BT3562PCapp;
@@ -38,7 +39,7 @@ namespace BT3562PCapp.Tests
 
         void Tick(object sender, EventArgs e)
         {
-            foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 if (text == null) continue;
@@ -106,14 +107,6 @@ namespace BT3562PCapp.Tests
             Form.Close();
             Form.Dispose();
             Instrument?.Stop();
-        }
-    }
-
-    static class FormsExtensions
-    {
-        public static IEnumerable<Form> Cast(this FormCollection forms)
-        {
-            foreach (Form f in forms) yield return f;
         }
     }
 }
