@@ -75,16 +75,35 @@ namespace BT3562PCapp.Tests
         }
 
         [Fact]
-        public void Help_opens_the_readme_of_the_language_beside_the_program()
+        public void Help_hands_the_readme_of_the_language_beside_the_program_to_the_viewer()
         {
-            foreach (int language in new[] { 1, 2, 3, 4 })
+            // A viewer named xdg-open, first on PATH, writes down the file it is asked to open.
+            string viewer = Path.Combine(Path.GetTempPath(), "viewer");
+            string opened = Path.Combine(viewer, "opened");
+            Directory.CreateDirectory(viewer);
+            File.WriteAllText(Path.Combine(viewer, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(viewer, "xdg-open")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", viewer + ":" + path);
+            try
             {
-                using (var ui = new Ui(settings => settings.Language = language))
+                foreach (int language in new[] { 1, 2, 3, 4 })
                 {
-                    string readme = Path.Combine(Environment.CurrentDirectory, "readme_" + ui.Form.readme + ".txt");
-                    Assert.True(File.Exists(readme), readme);
-                    ui.Click("TSM_help");
+                    using (var ui = new Ui(settings => settings.Language = language))
+                    {
+                        File.Delete(opened);
+                        ui.Click("TSM_help");
+                        Assert.True(ui.Until(() => File.Exists(opened) && File.ReadAllText(opened).EndsWith("\n")), "nothing opened");
+                        string readme = Path.Combine(Environment.CurrentDirectory, "readme_" + ui.Form.readme + ".txt");
+                        Assert.Equal(readme, Path.GetFullPath(File.ReadAllText(opened).TrimEnd('\n')));
+                        Assert.True(File.Exists(readme), readme);
+                        Assert.True(ui.Form.Visible);
+                    }
                 }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
             }
         }
 
