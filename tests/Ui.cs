@@ -62,7 +62,7 @@ namespace BT3562PCapp.Tests
 
         public void Click(string name)
         {
-            object c = typeof(Form_Main).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+            object c = Get<object>(name);
             if (c is ToolStripItem item) item.PerformClick();
             else ((Button)c).PerformClick();
         }
