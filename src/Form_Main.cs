@@ -86,7 +86,7 @@ namespace BT3562PCapp
         public string time;   //時間を記載する文字
 
         /// <summary>
-        /// Set to 1 when the user chooses to end after a failed Excel write; the code that acts on
+        /// Set to 1 when the user chooses to end after a failed write; the code that acts on
         /// it resets it to 0.
         /// </summary>
         public int stop;    //Excel測定中に測定データ行の移動に失敗した場合にボタン無効化を判定するために使用する
@@ -1190,7 +1190,7 @@ namespace BT3562PCapp
                 //もし測定終了の指示が出ていたら,こっちに流れて終了
                 if(stop == 1)
                 {
-                    // stop 1 here comes from a failed Excel write that the user chose to end on.
+                    // stop 1 here comes from a failed write that the user chose to end on.
                     stop = 0;
                     Stop_task();
                     return;
@@ -1423,7 +1423,7 @@ namespace BT3562PCapp
                         Application.DoEvents();
                         // Btn_start is enabled again only by Stop_task, which a stop button click
                         // runs during DoEvents. That is how a stop click ends this loop. stop 1
-                        // comes from a failed Excel write.
+                        // comes from a failed write.
                         if (Btn_start.Enabled || stop == 1)
                         {
                             stop = 0;
@@ -1600,10 +1600,16 @@ namespace BT3562PCapp
 
                         //ここで測定停止条件を判定する
                         Application.DoEvents();
+                        // stop 1 comes from a failed write that the user chose to end on.
+                        if (stop == 1)
+                        {
+                            stop = 0;
+                            break;
+                        }
 
                     }
                     // After a stop click Stop_task has already run and Btn_start is enabled, so
-                    // this runs only when the loop was left after a failed query.
+                    // this runs only when the loop was left after a failed query or write.
                     if (!Btn_start.Enabled)
                     {
                         Stop_task();
@@ -1748,7 +1754,7 @@ namespace BT3562PCapp
                     //連続測定のとき
                     if (kai == 0)
                     {
-                        // kai 0 sets no reading limit; only the stop button or a failed Excel
+                        // kai 0 sets no reading limit; only the stop button or a failed
                         // write ends the run.
                         kyousei = true;
                     }
@@ -1971,19 +1977,31 @@ namespace BT3562PCapp
 
             if (Rbtn_file.Checked)
             {
-                if(mode == "R") //抵抗値のみ
+                try
                 {
-                    // File.AppendAllText creates the file if it is missing and adds one line per
-                    // record. Encoding.Default is the system ANSI code page.
-                    File.AppendAllText(Tbx_sanshou.Text, datanum + day + time + array[0] + "\r\n", Encoding.Default);
+                    if(mode == "R") //抵抗値のみ
+                    {
+                        // File.AppendAllText creates the file if it is missing and adds one line per
+                        // record. Encoding.Default is the system ANSI code page.
+                        File.AppendAllText(Tbx_sanshou.Text, datanum + day + time + array[0] + "\r\n", Encoding.Default);
+                    }
+                    else if(mode == "V") //電圧値のみ
+                    {
+                        File.AppendAllText(Tbx_sanshou.Text, datanum + day + time + array[1] + "\r\n", Encoding.Default);
+                    }
+                    else if(mode == "RV")   //両方
+                    {
+                        File.AppendAllText(Tbx_sanshou.Text, datanum + day + time + array[0] + csvformat + array[1] + "\r\n", Encoding.Default);
+                    }
                 }
-                else if(mode == "V") //電圧値のみ
+                catch (Exception myException)
                 {
-                    File.AppendAllText(Tbx_sanshou.Text, datanum + day + time + array[1] + "\r\n", Encoding.Default);
-                }
-                else if(mode == "RV")   //両方
-                {
-                    File.AppendAllText(Tbx_sanshou.Text, datanum + day + time + array[0] + csvformat + array[1] + "\r\n", Encoding.Default);
+                    // The file can become locked or unwritable after the check at the start. As
+                    // for a failed Excel write, Yes sets stop to end the run and No keeps it going.
+                    if (MessageBox.Show(myException.Message + "\r\n" + Properties.Resources.Record_fail2, "", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                    {
+                        stop = 1;
+                    }
                 }
             }
             else if (Rbtn_Excel.Checked)

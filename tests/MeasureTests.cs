@@ -147,6 +147,50 @@ namespace BT3562PCapp.Tests
         }
 
         [Fact]
+        public void External_trigger_run_ends_when_the_user_gives_up_after_a_failed_write()
+        {
+            using (var ui = new Ui())
+            {
+                var inst = ui.ConnectLan(new Instrument.Instrument { TriggerSource = "EXT" });
+                string file = NewCsv();
+                ui.Get<TextBox>("Tbx_sanshou").Text = file;
+                ui.Check("Rbtn_trigger");
+                FileStream locked = null;
+                bool timedOut = false;
+                var sw = Stopwatch.StartNew();
+                ui.OnTick = () =>
+                {
+                    if (sw.ElapsedMilliseconds > 10000)
+                    {
+                        ui.OnTick = null;
+                        timedOut = true;
+                        ui.Click("Btn_stop");
+                    }
+                    else if (locked == null && ui.Get<Button>("Btn_stop").Enabled)
+                    {
+                        // Another program opens the file after the start's check and locks it.
+                        locked = new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None);
+                        inst.Input("TRIG");
+                    }
+                };
+                try
+                {
+                    ui.Click("Btn_start");
+                }
+                finally
+                {
+                    locked?.Dispose();
+                }
+                Assert.False(timedOut);
+                Assert.Single(ui.Messages);
+                Assert.EndsWith("\r\n" + Properties.Resources.Record_fail2, ui.Messages[0]);
+                Assert.Equal(0, ui.Form.stop);
+                Assert.True(ui.Get<Button>("Btn_start").Enabled);
+                Assert.False(ui.Get<Button>("Btn_stop").Enabled);
+            }
+        }
+
+        [Fact]
         public void Timer_records_the_given_count_then_stops()
         {
             using (var ui = new Ui())
