@@ -97,7 +97,7 @@ namespace BT3562PCapp
         /// </summary>
         public string csvformat;    //Csvファイルの区切り文字(海外のバージョンだと変更が必要)
 
-        public string demicalformat;    //Csvファイルの小数点(海外のバージョンだと変更が必要)
+        public string decimalformat;    //Csvファイルの小数点(海外のバージョンだと変更が必要)
 
         public DateTimeFormatInfo dtformat;    //Csvファイルの年月日(海外のバージョンだと変更が必要)
 
@@ -207,12 +207,12 @@ namespace BT3562PCapp
             // CurrentCulture, not the chosen UI language.
             if (0.5.ToString("n",numformat).Substring(1, 1) == ".")
             {
-                demicalformat = ".";    //小数点を.にする
+                decimalformat = ".";    //小数点を.にする
                 csvformat = ",";    //区切り文字を,にする
             }
             else
             {
-                demicalformat = ",";    //小数点を,にする
+                decimalformat = ",";    //小数点を,にする
                 csvformat = ";";    //区切り文字を;にする
             }
 
@@ -246,7 +246,7 @@ namespace BT3562PCapp
             this.MinimizeBox = false;
 
             //csvファイルで小数点が,だったら計測値の表示部分を,に直す(上で取得したのを使用)
-            if (demicalformat == ",")   //海外は,になる
+            if (decimalformat == ",")   //海外は,になる
             {
                 Lab_FETCHr.Text = "-,----Ω";
                 Lab_FETCHv.Text = "-,-----V";
@@ -564,7 +564,7 @@ namespace BT3562PCapp
             Gbx_Meas.Text = Properties.Resources.Meas_value;
 
             //csvファイルで小数点が,だったら計測値の表示部分を,に直す(上で取得したのを使用)
-            if (demicalformat == ".")   //海外は,になる
+            if (decimalformat == ".")   //海外は,になる
             {
                 Lab_FETCHr.Text = "-.----Ω";
                 Lab_FETCHv.Text = "-.-----V";
@@ -733,7 +733,7 @@ namespace BT3562PCapp
                                     // Disp_measurements shows as dashes.
                                     array[1] = "10000000000";
 
-                                    if (demicalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
+                                    if (decimalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
                                     {
                                         array[0] = array[0].Replace(".", ",");
                                         array[1] = array[1].Replace(".", ",");
@@ -757,7 +757,7 @@ namespace BT3562PCapp
                                     array[0] = "10000000000";
                                     array[1] = comm.RcvMsg;
 
-                                    if (demicalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
+                                    if (decimalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
                                     {
                                         array[0] = array[0].Replace(".", ",");
                                         array[1] = array[1].Replace(".", ",");
@@ -781,7 +781,7 @@ namespace BT3562PCapp
                                 array[1] = array[1].Replace(" ", "");
                                 if (array[0] != inter_res || array[1] != inter)
                                 {
-                                    if (demicalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
+                                    if (decimalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
                                     {
                                         array[0] = array[0].Replace(".", ",");
                                         array[1] = array[1].Replace(".", ",");
@@ -892,7 +892,7 @@ namespace BT3562PCapp
             }
 
             //csvファイルで小数点が,だったら計測値の表示部分を,に直す(上で取得したのを使用)
-            if (demicalformat == ",")   //海外は,になる
+            if (decimalformat == ",")   //海外は,になる
             {
                 Lab_FETCHr.Text = "-,----Ω";
                 Lab_FETCHv.Text = "-,-----V";
@@ -1124,7 +1124,7 @@ namespace BT3562PCapp
                             array[0] = comm.RcvMsg.Replace(" ", "");
                             array[1] = "10000000000";
 
-                            if (demicalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
+                            if (decimalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
                             {
                                 array[0] = array[0].Replace(".", ",");
                                 array[1] = array[1].Replace(".", ",");
@@ -1149,7 +1149,7 @@ namespace BT3562PCapp
                             array[0] = "10000000000";
                             array[1] = comm.RcvMsg.Replace(" ", "");
 
-                            if (demicalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
+                            if (decimalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
                             {
                                 array[0] = array[0].Replace(".", ",");
                                 array[1] = array[1].Replace(".", ",");
@@ -1172,7 +1172,7 @@ namespace BT3562PCapp
                             array[0] = array[0].Replace(" ", "");
                             array[1] = array[1].Replace(" ", "");
 
-                            if (demicalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
+                            if (decimalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
                             {
                                 array[0] = array[0].Replace(".", ",");
                                 array[1] = array[1].Replace(".", ",");
@@ -1304,7 +1304,7 @@ namespace BT3562PCapp
                                     array[0] = comm.RcvMsg.Replace(" ", "");
                                     array[1] = "10000000000";
 
-                                    if (demicalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
+                                    if (decimalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
                                     {
                                         array[0] = array[0].Replace(".", ",");
                                         array[1] = array[1].Replace(".", ",");
@@ -1327,7 +1327,7 @@ namespace BT3562PCapp
                                     array[0] = "10000000000";
                                     array[1] = comm.RcvMsg.Replace(" ", "");
 
-                                    if (demicalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
+                                    if (decimalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
                                     {
                                         array[0] = array[0].Replace(".", ",");
                                         array[1] = array[1].Replace(".", ",");
@@ -1349,7 +1349,7 @@ namespace BT3562PCapp
                                     array[0] = array[0].Replace(" ", "");
                                     array[1] = array[1].Replace(" ", "");
 
-                                    if (demicalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
+                                    if (decimalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
                                     {
                                         array[0] = array[0].Replace(".", ",");
                                         array[1] = array[1].Replace(".", ",");
@@ -1529,7 +1529,7 @@ namespace BT3562PCapp
                                         array[0] = comm.RcvMsg.Replace(" ", "");
                                         array[1] = "10000000000";
 
-                                        if (demicalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
+                                        if (decimalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
                                         {
                                             array[0] = array[0].Replace(".", ",");
                                             array[1] = array[1].Replace(".", ",");
@@ -1551,7 +1551,7 @@ namespace BT3562PCapp
                                         array[0] = "10000000000";
                                         array[1] = comm.RcvMsg.Replace(" ", "");
 
-                                        if (demicalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
+                                        if (decimalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
                                         {
                                             array[0] = array[0].Replace(".", ",");
                                             array[1] = array[1].Replace(".", ",");
@@ -1572,7 +1572,7 @@ namespace BT3562PCapp
                                         array[0] = array[0].Replace(" ", "");
                                         array[1] = array[1].Replace(" ", "");
 
-                                        if (demicalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
+                                        if (decimalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
                                         {
                                             array[0] = array[0].Replace(".", ",");
                                             array[1] = array[1].Replace(".", ",");
@@ -1690,7 +1690,7 @@ namespace BT3562PCapp
                                     array[0] = comm.RcvMsg.Replace(" ", "");
                                     array[1] = "10000000000";
 
-                                    if (demicalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
+                                    if (decimalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
                                     {
                                         array[0] = array[0].Replace(".", ",");
                                         array[1] = array[1].Replace(".", ",");
@@ -1712,7 +1712,7 @@ namespace BT3562PCapp
                                     array[0] = "10000000000";
                                     array[1] = comm.RcvMsg.Replace(" ", "");
 
-                                    if (demicalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
+                                    if (decimalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
                                     {
                                         array[0] = array[0].Replace(".", ",");
                                         array[1] = array[1].Replace(".", ",");
@@ -1734,7 +1734,7 @@ namespace BT3562PCapp
                                     array[0] = array[0].Replace(" ", "");
                                     array[1] = array[1].Replace(" ", "");
 
-                                    if (demicalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
+                                    if (decimalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
                                     {
                                         array[0] = array[0].Replace(".", ",");
                                         array[1] = array[1].Replace(".", ",");
@@ -1836,9 +1836,9 @@ namespace BT3562PCapp
             {
                 // array[0] is resistance and array[1] voltage, as text. 1.0E+10 is the placeholder
                 // the callers put into the unused channel, shown as dashes; ±1.0E+9 show as OF and
-                // -OF. The text must already use demicalformat as its decimal mark, since both
+                // -OF. The text must already use decimalformat as its decimal mark, since both
                 // double.Parse and IndexOf depend on it.
-                if (demicalformat == ".")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
+                if (decimalformat == ".")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
                 {
                     Lab_FETCHr.Text = "-.----Ω";
                 }
@@ -1866,7 +1866,7 @@ namespace BT3562PCapp
             else
             {
                 //有効桁数を取得
-                int dmc_num = array[0].IndexOf("E") - array[0].IndexOf(demicalformat) - 1;
+                int dmc_num = array[0].IndexOf("E") - array[0].IndexOf(decimalformat) - 1;
 
                 // dmc_num counts the digits between the decimal mark and the E and keeps them
                 // after scaling. "12.345E-3" gives 6 - 2 - 1 = 3 and shows 12.345mΩ. Only E+3, E+0
@@ -1891,7 +1891,7 @@ namespace BT3562PCapp
 
             if (double.Parse(array[1]) == 1.0E+10)
             {
-                if (demicalformat == ".")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
+                if (decimalformat == ".")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
                 {
                     Lab_FETCHv.Text = "-.-----V";
                 }
@@ -1916,7 +1916,7 @@ namespace BT3562PCapp
             else
             {
                 //有効桁数を取得
-                int dmc_num = array[1].IndexOf("E") - array[1].IndexOf(demicalformat) - 1;
+                int dmc_num = array[1].IndexOf("E") - array[1].IndexOf(decimalformat) - 1;
                 // The same digit count applies to volts: "4.12345E+0" gives 7 - 1 - 1 = 5 and
                 // shows 4.12345V.
                 Lab_FETCHv.Text = double.Parse(array[1]).ToString("F" + dmc_num) + "V";
