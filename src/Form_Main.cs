@@ -1457,7 +1457,7 @@ namespace BT3562PCapp
 
                     // Set to 1 when the user gives up inside the inner wait, so the outer loop is
                     // left too.
-                    int chek_byou = 0;
+                    int give_up = 0;
 
                     //止める条件を告げるまで抜けられない以下略
 
@@ -1498,7 +1498,7 @@ namespace BT3562PCapp
                                     {
 
                                         stop = 0;
-                                        chek_byou = 1;
+                                        give_up = 1;
                                         break;
                                     }
                                 }
@@ -1509,7 +1509,7 @@ namespace BT3562PCapp
 
                             }
 
-                            if (chek_byou == 1)
+                            if (give_up == 1)
                             {
                                 break;
                             }
