@@ -2477,7 +2477,7 @@ namespace BT3562PCapp
             {
                 string yymmddss = Tbx_sanshou.Text.Substring(Tbx_sanshou.Text.Length - 17);
                 // The extension is kept as typed, so its letter case survives the rename.
-                string hennete = Tbx_sanshou.Text.Substring(Tbx_sanshou.Text.Length - 4);
+                string extension = Tbx_sanshou.Text.Substring(Tbx_sanshou.Text.Length - 4);
 
                 //前回分がおかしかった場合
                 try
@@ -2495,7 +2495,7 @@ namespace BT3562PCapp
                 Tbx_sanshou.Text = Tbx_sanshou.Text.Substring(0, Tbx_sanshou.Text.Length - 17);
 
                 // Only the stamp is replaced; the folder and the rest of the name stay.
-                Tbx_sanshou.Text += CurrentTime() + hennete;
+                Tbx_sanshou.Text += CurrentTime() + extension;
 
             }
         }
