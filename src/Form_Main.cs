@@ -638,7 +638,7 @@ namespace BT3562PCapp
         /// </summary>
         private void Btn_monitor_Click(object sender, EventArgs e)
         {
-            string inter = "";
+            string inter_volt = "";
 
             string inter_res = "";
 
@@ -751,7 +751,7 @@ namespace BT3562PCapp
                             if (comm.RcvMsg != "TIMEOUT")
                             {
                                 comm.RcvMsg = comm.RcvMsg.Replace(" ", "");
-                                if (comm.RcvMsg != inter)
+                                if (comm.RcvMsg != inter_volt)
                                 {
                                     string[] array = new string[2];
                                     array[0] = "10000000000";
@@ -763,7 +763,7 @@ namespace BT3562PCapp
                                         array[1] = array[1].Replace(".", ",");
                                     }
                                     Disp_measurements(array);
-                                    inter = array[1];
+                                    inter_volt = array[1];
                                 }
                             }
 
@@ -779,7 +779,7 @@ namespace BT3562PCapp
                                 string[] array = comm.RcvMsg.Split(',');
                                 array[0] = array[0].Replace(" ", "");
                                 array[1] = array[1].Replace(" ", "");
-                                if (array[0] != inter_res || array[1] != inter)
+                                if (array[0] != inter_res || array[1] != inter_volt)
                                 {
                                     if (decimalformat == ",")   //海外に出荷する場合数字デリミタが異なる関係上変換する用
                                     {
@@ -788,7 +788,7 @@ namespace BT3562PCapp
                                     }
                                     Disp_measurements(array);
                                     inter_res = array[0];
-                                    inter = array[1];
+                                    inter_volt = array[1];
                                 }
                             }
 
