@@ -413,7 +413,7 @@ namespace BT3562PCapp
                         //LANのインスタンスを作成
                         comm = new LAN();
                         //接続処理を試行
-                        if (comm.Connect(Tbx_LANipaddress.Text.ToString(), Tbx_LANport.Text.ToString()))
+                        if (comm.Connect(Tbx_LANipaddress.Text, Tbx_LANport.Text))
                         {
                             // 入力が来るまで(2000msのタイムアウト)待ち、接続確認を行う
                             if (!comm.SendQueryMsg("*IDN?", 2000))
